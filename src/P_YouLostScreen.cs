@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Fades out every other screen before the level selection screen fades in.
+/// </summary>
+public class P_YouLostScreen : GuiALRORIO<P_YouLostScreen> {
+	private void LoadLevels() {
+		ALRORIOSingleton<GuiManager>.I.FadeOutAll();
+		ALRORIOSingleton<GuiManager>.I.FadeInAShitTone(P_Levels.PT);
+	}
+	
+	private void Replay() {
+		Debug.Log("You hit replay");
+		P_Levels.I.LoadSelectedLevel();
+	}
+}
