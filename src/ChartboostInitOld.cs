@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ChartboostInitOld : BMBSingleton<ChartboostInit>
+public class ChartboostInitOld : BMBSingleton<ChartboostInitOld>
 {
 
 

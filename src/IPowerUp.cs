@@ -1,0 +1,4 @@
+public interface IPowerUp
+{
+    void OnHit();
+}

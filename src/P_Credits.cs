@@ -1,0 +1,3 @@
+public class P_Credits : GuiALRORIO<P_Credits>
+{
+}

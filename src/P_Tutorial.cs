@@ -1,0 +1,3 @@
+public class P_Tutorial : GuiALRORIO<P_Tutorial>
+{
+}

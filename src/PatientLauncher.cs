@@ -1,0 +1,4 @@
+public class PatientLauncher : ALRORIOSingleton<PatientLauncher>
+{
+    public int PatientsInLevel;
+}
