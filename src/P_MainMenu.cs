@@ -9,8 +9,7 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
         // Every switch fades all panels out before fading the target in.
         GuiManager.I.FadeOutAll();
         GuiManager.I.FadeInAShitTone(P_Levels.PT);
-        // Only screens that store this panel can return here through Back; Tutorial stores
-        // nothing.
+        // Only screens that store this panel can return here through Back.
         GuiManager.I.PanelsToGoBackToLater(PT);//store it to be called back later
     }
 
@@ -18,6 +17,7 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
     {
         GuiManager.I.FadeOutAll();
         GuiManager.I.FadeInAShitTone(P_Tutorial.PT);
+        GuiManager.I.PanelsToGoBackToLater(PT);//store it to be called back later
     }
 
     public void Options()
@@ -34,9 +34,9 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
         GuiManager.I.PanelsToGoBackToLater(PT);//store it to be called back later
     }
 
-    public void MoreGames() { }
+    public void MoreGames() { LinkManager.I.ClickedMoreGames(); }
 
-    public void LeaderBoards() { }
+    public void LeaderBoards() { ShowHighscoreTable(); }
 
     public void Jalrotia()
     {
@@ -45,12 +45,12 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
 
     public void AppleAppStore()
     {
-
+        Application.OpenURL(LinkManager.I.iosStoreLink);
     }
 
     public void GooglePlayStore()
     {
-
+        Application.OpenURL(LinkManager.I.androidStoreLink);
     }
 
     public void ShowHighscoreTable()
@@ -58,9 +58,10 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
         // Scores are requested before the table fades in.
         P_HighscoreTable.I.GetScores();
 
-        // Only this panel fades out here, and it is not stored, so GoBack will not return to it.
+        // Only this panel fades out here.
         GuiALRORIO<P_MainMenu>.PT.FadePanelOut(0.3f);
         GuiManager.I.FadeInAShitTone(P_HighscoreTable.PT);
+        GuiManager.I.PanelsToGoBackToLater(PT);//store it to be called back later
     }
 
     public void Back()

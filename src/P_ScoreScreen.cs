@@ -88,6 +88,7 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
     /// </summary>
     public void Restart()
     {
+        P_Levels.I.LoadSelectedLevel();
     }
 
     /// <summary>
@@ -95,7 +96,7 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
     /// </summary>
     public void FaceBook()
     {
-
+        LinkManager.I.ClickedFaceBook();
     }
 
     public void Continue()
@@ -109,5 +110,6 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
 
     public void Bratalin()
     {
+        LinkManager.I.ClickedLogo();
     }
 }

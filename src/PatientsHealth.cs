@@ -3,7 +3,7 @@ using UnityEngine;
 public class PatientsHealth : ALRORIOSingleton<PatientsHealth> {
 
 	public UISlider	HealthBar;
-	public float Health { get; set; }
+	public float Health { get; set; } = 100;
 
 	void Update () {
 		if(Health > 0) {

@@ -7,6 +7,7 @@ public class ScoreSystem : ALRORIOSingleton<ScoreSystem>
     public void AddScore(int amount)
     {
         roundScore += amount;
+        TargetSpot.I.CheckIfTargetSpotShouldBeTurnedOn(roundScore >= 500);
         // The best round on this machine is kept for the high score table.
         if (roundScore > PlayerPrefs.GetFloat("Highscore"))
         {

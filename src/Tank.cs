@@ -19,13 +19,12 @@ public class Tank : ALRORIOSingleton<Tank>
             // See if we hit an object with our raycast
             if (Physics.Raycast(ray, out hit))
             {
-                // When the ray misses, lookTarget keeps its last value, but hit was just reset, so
-                // hit.point is zero.
+                // When the ray misses, lookTarget keeps its last value.
                 lookTarget = hit.point; // World position of the hit
             }
 
             // Determine a rotation for our turret based on our lookTarget
-            Vector3 rotHeading = hit.point - turret.transform.position;
+            Vector3 rotHeading = lookTarget - turret.transform.position;
             Quaternion rotTarget = Quaternion.LookRotation(rotHeading);
             // turnSpeed is in degrees per second, e.g. 10 at 50 fps gives 0.2 degrees per frame.
             float rotation = turnSpeed * Time.deltaTime; // * Time.deltaTime to make the rotation independent of frame rate
@@ -71,7 +70,7 @@ public class Tank : ALRORIOSingleton<Tank>
     {
 
         // The aim direction is measured from the tank's own position, not from the turret.
-        Vector3 tankAimDir = hit.point - transform.position;
+        Vector3 tankAimDir = lookTarget - transform.position;
         Vector3 tankCurrentDir = turret.transform.forward;
         float angle = Vector3.Angle(tankAimDir, tankCurrentDir);
 

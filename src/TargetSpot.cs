@@ -10,6 +10,7 @@ public class TargetSpot : ALRORIOSingleton<TargetSpot>
 
     void Start()
     {
+        StartCoroutine(CR_CheckIfWeShouldEnableTargetSpot());
     }
 
     void OnEnable()

@@ -56,12 +56,17 @@ public class GameTests
     }
 
     [Fact]
-    public void LinksOpenOnAnOrdinaryPage()
+    public void ButtonsOpenTheirLinksOrLoadTheLevel()
     {
-        Run("click LinkManager ClickedFaceBook");
-        Assert.Equal("https://example.com/FaceBookURL", Application.absoluteURL);
-        Run("click LinkManager ClickedMoreGames");
-        Assert.Equal("https://example.com/androidStoreLink", Application.absoluteURL);
+        foreach (var (button, link) in new[] { ("P_MainMenu AppleAppStore", "iosStoreLink"), ("P_MainMenu MoreGames", "androidStoreLink"), ("P_ScoreScreen FaceBook", "FaceBookURL"), ("P_MainMenu GooglePlayStore", "androidStoreLink"), ("P_ScoreScreen Bratalin", "LogoURL") })
+        {
+            Run("click " + button);
+            Assert.Equal("https://example.com/" + link, Application.absoluteURL);
+        }
+        Run("click P_ScoreScreen Restart");
+        Assert.Equal(1, Application.loadedLevel);
+        Run("click ScoreSystem AddScore 300", "click P_MainMenu LeaderBoards");
+        Assert.Equal("300", Text("HighScore"));
     }
 
     [Fact]
@@ -88,6 +93,13 @@ public class GameTests
         Run("click ScoreSystem AddScore 500", "move Ambulance 10 1 0", "wait 5.2");
         Transform arrow = Find("Arrow").transform;
         Assert.True(Vector3.Angle(arrow.forward, Find("TargetSpot[S]").transform.position - arrow.position) < 1f);
+    }
+
+    [Fact]
+    public void PatientsBarStartsFullAndDrainsAPointASecond()
+    {
+        Run("wait 1");
+        Assert.Equal(0.99f, Find("PatientHealthBar").GetComponent<UISlider>().value, 3);
     }
 
     [Fact]
@@ -124,15 +136,18 @@ public class GameTests
         Assert.True(Active("SoundOn"));
     }
 
-    [Fact]
-    public void OptionsAndBackReturnToTheMainMenu()
+    [Theory]
+    [InlineData("Options", "P_Options", "P_Options")]
+    [InlineData("Tutorial", "P_Tutorial", "P_MainMenu")]
+    [InlineData("ShowHighscoreTable", "P_HighscoreTable", "P_MainMenu")]
+    public void BackReturnsToTheMainMenu(string button, string panel, string back)
     {
-        Run("click P_MainMenu Options", "wait 0.4");
+        Run("click P_MainMenu " + button, "wait 0.4");
         Assert.False(Active("P_MainMenu"));
-        Assert.True(Active("P_Options"));
-        Run("click P_Options Back", "wait 0.4");
+        Assert.True(Active(panel));
+        Run("click " + back + " Back", "wait 0.4");
         Assert.True(Active("P_MainMenu"));
-        Assert.False(Active("P_Options"));
+        Assert.False(Active(panel));
     }
 
     [Fact]
@@ -220,6 +235,18 @@ public class GameTests
         Assert.True(tank.canFire);
         Assert.True(Active("Car1Flames"));
         Assert.Equal(500, ScoreSystem.I.roundScore);
+        Vector3 aim = Find("Turret").transform.forward;
+        Run("mouse 2 400 599", "wait 2");   // above the horizon: the ray misses
+        Assert.Equal(aim, Find("Turret").transform.forward);
+    }
+
+    [Fact]
+    public void TargetSpotHidesUntilACarIsHit()
+    {
+        Run("wait 1.1");
+        Assert.False(Active("TargetSpot[S]"));
+        Run("move Explosion 20 1 20");
+        Assert.True(Active("TargetSpot[S]"));
     }
 
     [Fact]
