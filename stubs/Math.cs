@@ -88,21 +88,16 @@ public struct Quaternion
         return Euler((float)(-Math.Asin(f.y) * 180 / Math.PI), (float)(Math.Atan2(f.x, f.z) * 180 / Math.PI), 0);
     }
 
-    public static float Angle(Quaternion a, Quaternion b)
-    {
-        return (float)(Math.Acos(Math.Min(Math.Abs(Dot(Normalize(a), Normalize(b))), 1)) * 360 / Math.PI);
-    }
-
     // Turns from toward to by at most maxDegreesDelta, along the shorter arc.
     public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
     {
         from = Normalize(from);
         to = Normalize(to);
-        float angle = Angle(from, to);
-        if (angle < 1e-3f) return to;
-        double t = Math.Min(1, maxDegreesDelta / angle), d = Dot(from, to);
-        if (d < 0) { to = new Quaternion(-to.x, -to.y, -to.z, -to.w); d = -d; }
-        double th = Math.Acos(Math.Min(d, 1)), s = Math.Sin(th);
+        double d = Dot(from, to);
+        if (d < 0) { to = new(-to.x, -to.y, -to.z, -to.w); d = -d; }
+        double th = Math.Acos(Math.Min(d, 1)), s = Math.Sin(th);   // th: half the angle between them
+        if (th < 1e-5) return to;
+        double t = Math.Min(1, maxDegreesDelta * Math.PI / 360 / th);
         float wa = (float)(Math.Sin((1 - t) * th) / s), wb = (float)(Math.Sin(t * th) / s);
         return new(from.x * wa + to.x * wb, from.y * wa + to.y * wb, from.z * wa + to.z * wb, from.w * wa + to.w * wb);
     }

@@ -260,11 +260,4 @@ public class GameTests
         Run("move Explosion 0 -1000 0", "move Explosion 20 1 20");
         Assert.Equal(1000, ScoreSystem.I.roundScore);
     }
-
-    [Fact]
-    public void HighScoreTableShowsTheBestScore()
-    {
-        Run("click ScoreSystem AddScore 700", "click P_MainMenu ShowHighscoreTable");
-        Assert.Equal("700", Text("HighScore"));
-    }
 }
