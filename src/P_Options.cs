@@ -26,13 +26,14 @@ public class P_Options : GuiALRORIO<P_Options>
     void Start()
     {
         // Starts at the lowest level; OnQualitySliderChange below then applies the slider's
-        // current position.
+        // saved position.
         QualitySettings.SetQualityLevel(0);
-        // Listeners are added before the saved volume is assigned.
+        // Listeners are added before the saved values are assigned.
         _volumeSlider.onChange.Add(new EventDelegate(this.OnVolumeSliderChange)); //setup slider events for updating value
         _qualitySlider.onChange.Add(new EventDelegate(this.OnQualitySliderChange));
 
         _volumeSlider.value = PlayerPrefs.GetFloat("Volume", 1.0f);
+        _qualitySlider.value = PlayerPrefs.GetFloat("Quality", _qualitySlider.value);
         // Called directly so that the label and the listener match the loaded value even if no
         // change event fires.
         OnVolumeSliderChange();

@@ -23,16 +23,14 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
     /// <param name="starsCnt"> number of stars player has collected.</param>
     public void UpdateGUI(int starsCnt)
     {
-        // The coroutine first touches scoreLabel after WaitForEndOfFrame, so the fallback lookup
-        // below runs before it.
-        StartCoroutine(CR_ShowFinalScore());
-
         if (scoreLabel == null)
         {
             Debug.LogError("We do not have the score label attached this is why you are getting the error. Please attach the score label");
             // If this hierarchy path is missing, Find returns null and GetComponent throws.
             scoreLabel = GameObject.Find("MainMenu/Camera/P_ScoreScreen/Centre/Text/ScoreTitle/Score").GetComponent<UILabel>();
         }
+        // Started after the lookup, as a score of 0 writes the label at once.
+        StartCoroutine(CR_ShowFinalScore());
         // assign star visablity based on star count.
         switch (starsCnt)
         {
@@ -64,11 +62,11 @@ public class P_ScoreScreen : GuiALRORIO<P_ScoreScreen>
         // roundScore is read once, so later changes only show in the final write.
         float amount = ScoreSystem.I.roundScore;
         float current = 0;
-        while (amount > 0)
+        while (amount >= 0.5f)
         {
             yield return new WaitForEndOfFrame();
             // Each frame moves 2% of what remains. For 1000: +20 (980 left), then +19.6, and so
-            // on. A score of 0 or less skips the loop.
+            // on. It stops below half a point left, so a score of 0 skips the loop.
             float add = amount * 0.02f;
             current += add;
             amount -= add;

@@ -17,7 +17,9 @@ public class PickUpPatient: ALRORIO {
 	}
 	
 	void OnTriggerExit(Collider exit) {
-		ResetTimer();
+		if (exit.tag == "Player") {
+			ResetTimer();
+		}
 	}
 	
 	private void StartTimer() {
@@ -30,7 +32,7 @@ public class PickUpPatient: ALRORIO {
 	}
 
 	public void Update () {
-		// Five seconds inside the trigger collects the patient, and leaving resets the count.
+		// Five seconds inside the trigger collects the patient, and the player leaving resets the count.
 		if(Timer >= 5) {
 			CollectPatient();
 		}
