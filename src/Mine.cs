@@ -9,7 +9,7 @@ public class Mine : MonoBehaviour
         // Contact with anything except a Floor-tagged object triggers it.
         if (col.gameObject.tag != "Floor")
         {
-            GameObject expl = (GameObject)Instantiate(explosion, transform.position, Quaternion.identity);
+            Instantiate(explosion, transform.position, Quaternion.identity);
             // Moved far off rather than destroyed.
             transform.position = new Vector3(1000, 1000, 1000);
 

@@ -50,7 +50,7 @@ public class Tank : ALRORIOSingleton<Tank>
 		// Fires only once the turret is within 5 degrees of the aim direction.
 		if (CheckTurretAngle() <= 5.0f)
 		{
-			GameObject newExplosion = (GameObject)Instantiate(explosion, lookTarget, Quaternion.identity);
+			Instantiate(explosion, lookTarget, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(explosionSound, lookTarget);
 			canFire = true;
 		}
