@@ -59,7 +59,7 @@ public class P_MainMenu : GuiALRORIO<P_MainMenu>
         P_HighscoreTable.I.GetScores();
 
         // Only this panel fades out here.
-        GuiALRORIO<P_MainMenu>.PT.FadePanelOut(0.3f);
+        PT.FadePanelOut(0.3f);
         GuiManager.I.FadeInAShitTone(P_HighscoreTable.PT);
         GuiManager.I.PanelsToGoBackToLater(PT);//store it to be called back later
     }

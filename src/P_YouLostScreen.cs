@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class P_YouLostScreen : GuiALRORIO<P_YouLostScreen> {
 	private void LoadLevels() {
-		ALRORIOSingleton<GuiManager>.I.FadeOutAll();
-		ALRORIOSingleton<GuiManager>.I.FadeInAShitTone(P_Levels.PT);
+		GuiManager.I.FadeOutAll();
+		GuiManager.I.FadeInAShitTone(P_Levels.PT);
 	}
 	
 	private void Replay() {

@@ -5,7 +5,7 @@ public class TargetSpot : ALRORIOSingleton<TargetSpot>
     {
         yield return new WaitForSeconds(1.0f);
         // Each hit scores 500, so the spot turns on once a vehicle has been hit this round.
-        CheckIfTargetSpotShouldBeTurnedOn(ALRORIOSingleton<ScoreSystem>.I.roundScore >= 500);
+        CheckIfTargetSpotShouldBeTurnedOn(ScoreSystem.I.roundScore >= 500);
     }
 
     void Start()

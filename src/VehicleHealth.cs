@@ -47,7 +47,7 @@ public class VehicleHealth : ALRORIOList<VehicleHealth>
     void AddScore()
     {
         // When called, add 500 points to our roundscore in our scoreSystem singleton
-        ALRORIOSingleton<ScoreSystem>.I.AddScore(500);
+        ScoreSystem.I.AddScore(500);
     }
 
     /// <summary>
